@@ -5,6 +5,16 @@
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="asp" %>
 <%@ Register Assembly="FarPoint.Web.Spread" Namespace="FarPoint.Web.Spread" TagPrefix="FarPoint" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="head" runat="server">
+    <script>
+        function check() {
+            if (document.getElementById('<%= txt_unic_fb.ClientID %>').value) return true;
+            document.getElementById('msg1').innerHTML = "Enter the code";
+            return false;
+        }
+        function display(x) {
+            document.getElementById('msg1').innerHTML = "";
+        }
+    </script>
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="MainContent" runat="server">
     <asp:ScriptManager ID="ScriptManager1" runat="server">

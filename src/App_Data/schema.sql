@@ -1,0 +1,5 @@
+CREATE TABLE feedback (id INTEGER PRIMARY KEY, name TEXT);
+CREATE TABLE code (code TEXT PRIMARY KEY, feedback INTEGER, used INTEGER DEFAULT 0);
+CREATE TABLE question (id INTEGER PRIMARY KEY, feedback INTEGER, text TEXT, choices TEXT);
+CREATE TABLE choice (id INTEGER PRIMARY KEY, feedback INTEGER, text TEXT);
+CREATE TABLE answer (code TEXT, question INTEGER, choice INTEGER);
