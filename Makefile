@@ -19,4 +19,4 @@ stop:
 	-nginx -p $(CURDIR)/ -c nginx.conf -s stop
 
 test: start
-	bash test.sh; s=$$?; $(MAKE) stop; exit $$s
+	bash test.sh; s=$$?; $(MAKE) -s stop 2>/dev/null; exit $$s

@@ -3,7 +3,7 @@
 url=http://127.0.0.1:8080/Online_FeedBack.aspx
 pass=0 fail=0
 q() { sqlite3 src/App_Data/feedback.db "$1"; }
-has() { grep -qF -- "$1" p; }
+has() { grep -qF "$1" p; }
 t() { if eval "$2"; then pass=$((pass+1)); else fail=$((fail+1)); echo "FAIL: $1"; fi; }
 post() { # @ stands for the page's prefix
     curl -s $url --data-urlencode "__VIEWSTATE=$(grep -o '__VIEWSTATE" value="[^"]*' p | cut -d'"' -f3)" -d "${1//@/ctl00%24MainContent%24}" -o p
@@ -17,7 +17,7 @@ for i in $(seq 90); do curl -sf $url -o p && break; sleep 1; done
 
 for c in "=Enter the feedback code" "ZZ=Invalid code" "U1=Code already used" "A1=Staff"; do
     post "@txt_unic_fb=${c%%=*}&@btn_Submit=1"
-    t "code '${c%%=*}'" 'has "${c#*=}"'
+    t "code ${c%%=*}" 'has "${c#*=}"'
 done
 post @Clickbtn=1
 t "take test" 'has ">Bad<" && has ">Library<" && has "1_3\" disabled" && has "Lavender color boxes"'

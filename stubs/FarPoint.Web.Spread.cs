@@ -1,4 +1,4 @@
-// Stand-in for FarPoint Spread for ASP.NET: one sheet of text and check box cells.
+// Stand-in for FarPoint Spread: one sheet of text and check box cells.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
