@@ -8,7 +8,7 @@ t() { if eval "$2"; then pass=$((pass+1)); else fail=$((fail+1)); echo "FAIL: $1
 post() { # @ stands for the page's prefix
     curl -s $url --data-urlencode "__VIEWSTATE=$(grep -o '__VIEWSTATE" value="[^"]*' p | cut -d'"' -f3)" -d "${1//@/ctl00%24MainContent%24}" -o p
 }
-for t in feedback code question choice answer; do q "delete from $t"; done
+for table in feedback code question choice answer; do q "delete from $table"; done
 q "insert into feedback values (1, 'Staff'), (2, 'Empty');
 insert into code values ('A1', 1, 0), ('U1', 1, 1), ('E1', 2, 0);
 insert into choice values (1, 1, 'Good'), (2, 1, 'Bad');
