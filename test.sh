@@ -1,5 +1,4 @@
 #!/bin/bash
-# Drives each job of the page with curl (make test starts the site).
 url=http://127.0.0.1:8080/Online_FeedBack.aspx
 pass=0 fail=0
 q() { sqlite3 src/App_Data/feedback.db "$1"; }
