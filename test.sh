@@ -24,10 +24,12 @@ post '@FpSpread1_0_2=on&@FpSpread1_0_3=on&__EVENTTARGET=@FpSpread1&__EVENTARGUME
 t "one answer per question" 'has "0_3\" checked" && has "0_2\" onclick"'
 post '@FpSpread1_0_3=on&@btn_save=1'
 t "save needs every answer" 'has "Answer question 2"'
-post '@FpSpread1_0_3=on&@FpSpread1_1_2=on&@btn_save=1'
-t "save" 'has "Saved" && has btn_Submit && [ $(q "select group_concat(code || question || choice || used) from answer join code using (code)") = A1121,A1211 ]'
+for s in Saved "Code already used"; do
+    post '@FpSpread1_0_3=on&@FpSpread1_1_2=on&@btn_save=1'
+    t "save: $s" 'has "$s" && has btn_Submit && [ $(q "select group_concat(code || question || choice || used) from answer join code using (code)") = A1121,A1211 ]'
+done
 post @btn_errorclose=1
-t "close message" '! has "Saved"'
+t "close message" '! has lbl_alert1'
 post '@txt_unic_fb=E1&@btn_Submit=1'
 post @Clickbtn=1
 t "no questions" 'has "No questions" && ! has btn_save'

@@ -99,9 +99,13 @@ public partial class Online_FeedBack : System.Web.UI.Page
                 return;
             }
         }
+        if (Query("update code set used = 1 where code = @0 and used = 0 returning 1", App_no.Text).Count == 0)
+        {
+            lbl_alert1.Text = "Code already used";
+            return;
+        }
         for (int r = 0; r < sheet.RowCount; r++)
             Query("insert into answer values (@0, @1, @2)", App_no.Text, sheet.Cells[r, 1].Tag, sheet.ColumnHeader.Cells[0, answers[r]].Tag);
-        Query("update code set used = 1 where code = @0", App_no.Text);
         lbl_alert1.Text = "Saved";
         txt_unic_fb.Text = "";
         div1.Visible = true;
